@@ -148,11 +148,10 @@ public class MakeSpecialItemParameterWindow
 	{
 		SpecialItemDataBase sp_data = GameManager.getInstance().specialItemDataBase;
 
-		// Slip totals and per-character add damage and slip are not compared here. A change only
-		// in those can still return false.
 		if (sp_data.GetAllAddPower () != _memoryData.MemoryAllPower)     return true;
 		if (sp_data.GetAllAddHP () != _memoryData.MemoryAllHP)           return true;
 		if (sp_data.GetAllAddDamage () != _memoryData.MemoryAllAddDamage)return true;
+		if (sp_data.GetAllSlip () != _memoryData.MemoryAllSlip)          return true;
 
 		for (int i = 0; i < sp_data.GetAddPower ().Length; i++)
 		{
@@ -161,6 +160,10 @@ public class MakeSpecialItemParameterWindow
 		for (int i = 0; i < sp_data.GetAddHp ().Length; i++)
 		{
 			if (sp_data.GetAddHp ()[i] != _memoryData.MemoryHP [i]) return true;
+		}
+		for (int i = 0; i < 7; i++)
+		{
+			if (sp_data.GetAddDamage (i) != _memoryData.MemoryAddDamage [i] || sp_data.GetSlip (i) != _memoryData.MemorySlip [i]) return true;
 		}
 		// Any recorded skill learn or awakening counts as a difference, even when no stat changed.
 		if (_memoryData.skillDatas.Count >= 1)

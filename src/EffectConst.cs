@@ -1,0 +1,7 @@
+/// <summary>
+/// エフェクトの種類
+/// </summary>
+public class EffectConst
+{
+	public enum EFFECT_TYPE { Flash }
+}
