@@ -2,7 +2,6 @@
 // and prints what the screens show.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 public static class Program
