@@ -282,6 +282,7 @@ public class MakeSpecialItemParameterWindow
         SpecialItemDataBase sp_data = GameManager.getInstance().specialItemDataBase;
 
 		string returnText = string.Empty;
+		if (valList == null) return returnText;// 個人の値がなければ全員分のみ
 
         for(int i=0;i<7;++i)
         {

@@ -29,6 +29,7 @@ public class UI_BOSS_MSG : UIBase
 
 		// The tween is stopped and the position reset, so reopening during a slide restarts it
 		// cleanly.
+		base.CancelInvoke ("end");
 		iTween.Stop (msgObj);
 		msgObj.transform.localPosition = new Vector3 (1200, 0, 0);
 		iTween.MoveTo (msgObj, iTween.Hash ("x", -1200, "time", 2.5f, "easetype", iTween.EaseType.linear, "islocal", true));

@@ -185,6 +185,11 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add(Tuple.Create(this, methodName, Time.time + time));
 		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(i => i.Item1 == this && i.Item2 == methodName);
+		}
 	}
 
 	public class AudioSource : Component
