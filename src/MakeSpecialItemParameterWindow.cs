@@ -330,9 +330,8 @@ public class MakeSpecialItemParameterWindow
         
         foreach(var data in _memoryData.skillDatas)
         {
-			SkillFixingBase.SkillData skillData = SkillStatusFixingManager.getInstance().getSkillData(data.SkillUpCharaKind).GetSkillData(data.SkillIndex);
 			string characterName = MakeCharacterNameMsg((int)data.SkillUpCharaKind);
-            string skillName = skillData.Name;
+            string skillName = SkillStatusFixingManager.getInstance().getSkillData(data.SkillUpCharaKind).GetSkillData(data.SkillIndex).Name;
             // Awakening is checked first. An entry flagged both as awakening and as learning
             // reports only the awakening.
             if (data.IsSkillAwakening)

@@ -93,8 +93,7 @@ public class PartyMemberList : MonoBehaviour
 			memberObj.objs[Object_None].gameObject.SetActive (false);
 
 			SkillFixingBase skill = SkillStatusFixingManager.getInstance().getSkillData((SkillStatusFixingManager.CHARA_KIND)kind);
-			string name = skill.player_name;
-			memberObj.labels [Label_Name].text = name;
+			memberObj.labels [Label_Name].text = skill.player_name;
 			memberObj.labels [Label_Level].text = "Lv"+ GameManager.getInstance ().charaStatusSaveData.Get_player_Levels (kind);
 			memberObj.sprites[Sprite_CharaIcon].spriteName = skill.charaIcon;
 		}
